@@ -964,8 +964,8 @@ namespace SYTARA
         }
 
         /// <summary>
-        /// The overloads forward the same arguments. The ref form passes lpLinear by value, so any
-        /// change the callee makes to it is not returned.
+        /// The overloads forward the same arguments. Only the ref form returns the linear address
+        /// the driver writes into lpLinear.
         /// </summary>
         public static IntPtr GetAvailBuffer(IntPtr lpLinear, ref ulong dwSize)
         {
@@ -983,11 +983,11 @@ namespace SYTARA
         {
             if (bSys32)
             {
-                return okApi32.GetAvailBuffer(lpLinear, ref dwSize);
+                return okApi32.GetAvailBuffer(ref lpLinear, ref dwSize);
             }
             else
             {
-                return okApi64.GetAvailBuffer(lpLinear, ref dwSize);
+                return okApi64.GetAvailBuffer(ref lpLinear, ref dwSize);
             }
         }
 

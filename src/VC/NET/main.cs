@@ -105,12 +105,17 @@ public partial class main : System.Windows.Forms.Form
 			// bit count other than 24 is drawn as 32-bit RGB.
 			if(bi.biBitCount == 24)
 			{
-				BufferBitmap = new Bitmap(
-					bi.biWidth,bi.biHeight, 
-					(int)(bi.biSizeImage/bi.biHeight),
-					System.Drawing.Imaging.PixelFormat.Format24bppRgb,
-					lpdib); 	
-
+				// libgdiplus misreads a 24-bit Bitmap over user memory, so lpdib is copied into a
+				// Bitmap of its own, whose rows have the same padded size.
+				BufferBitmap = new Bitmap(bi.biWidth, bi.biHeight,
+					System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+				System.Drawing.Imaging.BitmapData bd = BufferBitmap.LockBits(
+					new Rectangle(0, 0, bi.biWidth, bi.biHeight),
+					System.Drawing.Imaging.ImageLockMode.WriteOnly, BufferBitmap.PixelFormat);
+				byte[] bits = new byte[bi.biSizeImage];
+				Marshal.Copy(lpdib, bits, 0, bits.Length);
+				Marshal.Copy(bits, 0, bd.Scan0, bits.Length);
+				BufferBitmap.UnlockBits(bd);
 			}
 			else
 			{
@@ -121,9 +126,10 @@ public partial class main : System.Windows.Forms.Form
 					lpdib); 	
 			}
 
-			// This Bitmap constructor wraps lpdib without copying it, so lpdib must stay allocated
-			// and unchanged in size while it is drawn.
+			// The 32-bit Bitmap constructor wraps lpdib without copying it, so lpdib must stay
+			// allocated and unchanged in size while it is drawn.
 			e.Graphics.DrawImage(BufferBitmap, x, y);
+			BufferBitmap.Dispose();
 		} 
 	}
 

@@ -601,6 +601,7 @@ namespace VC.NET
 			this.OptionInverseinLut.Name = "OptionInverseinLut";
 			this.OptionInverseinLut.Size = new System.Drawing.Size(225, 22);
 			this.OptionInverseinLut.Text = "&I 反向输入查找表";
+			this.OptionInverseinLut.Click += new System.EventHandler(this.OptionInverseinLut_Click);
 			// 
 			// ToolStripMenuItem4
 			// 

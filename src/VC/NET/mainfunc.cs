@@ -132,6 +132,11 @@ namespace VC.NET
 			exFillInputLUT(0);
 		}
 
+		private void OptionInverseinLut_Click(System.Object sender, System.EventArgs e)
+		{
+			exFillInputLUT(1);
+		}
+
 		private void OptionBufferToScreen_Click(System.Object sender, System.EventArgs e)
 		{
 			exSetDataToDIB(TARGET.BUFFER, 0, bi, lpdib);
@@ -297,6 +302,9 @@ namespace VC.NET
 
 		private void PlaybackDispFromBuffer_Click(object sender, System.EventArgs e)
 		{
+			Freeze.Enabled = true;
+			// Plays every frame the buffer holds once.
+			okDevice.PlaybackFrom(TARGET.BUFFER, 0, okDevice.GetBufferSize(IntPtr.Zero, IntPtr.Zero));
 		}
 
 		private void PlaybackCapToMonitor_Click(object sender, System.EventArgs e)

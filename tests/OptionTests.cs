@@ -1,0 +1,123 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using SYTARA;
+using WINAPI;
+using Xunit;
+
+public class OptionTests : WindowTest
+{
+    [Fact]
+    public void MaskItemTogglesTheBoardsMaskMode()
+    {
+        var item = Ui.Get<ToolStripMenuItem>(f, "OptionEnableMask");
+
+        Ui.Click(f, "OptionEnableMask_Click");
+        Assert.True(item.Checked);
+        Assert.Equal(1, dev.EnableMask(-1));
+
+        Ui.Click(f, "OptionEnableMask_Click");
+        Assert.False(item.Checked);
+        Assert.Equal(0, dev.EnableMask(-1));
+    }
+
+    [Fact]
+    public void InverseInputLutInvertsLaterCapturesAndNormalUndoesIt()
+    {
+        Ui.Click(f, "OptionInverseinLut_Click");
+        Ui.Click(f, "SingleCap_Click");
+        byte[] inverted = Ui.Frame(dev, TARGET.BUFFER, 0);
+        Ui.Click(f, "OptionNormainLut_Click");
+        Ui.Click(f, "SingleCap_Click");
+        byte[] normal = Ui.Frame(dev, TARGET.BUFFER, 0);
+
+        // Below the moving marker the source is the same in both frames.
+        for (int i = 16 * 2304; i < normal.Length; i += 997)
+            Assert.Equal(255 - normal[i], inverted[i]);
+        Assert.NotEqual(normal[300 * 2304], inverted[300 * 2304]);
+    }
+
+    [Fact]
+    public void BufferZeroAndScreenAreCopiedBothWays()
+    {
+        Ui.Click(f, "SingleCap_Click");
+        dev.CaptureTo(TARGET.BUFFER, 0, 1);
+        Assert.NotEqual(Ui.Frame(dev, TARGET.BUFFER, 0), Ui.Dib(f));
+
+        Ui.Click(f, "OptionBufferToScreen_Click");
+        Assert.Equal(Ui.Frame(dev, TARGET.BUFFER, 0), Ui.Dib(f));
+
+        Ui.Click(f, "FileSetToBand_Click");
+        Ui.Click(f, "OptionScreenToBuffer_Click");
+        Assert.Equal(Ui.Dib(f), Ui.Frame(dev, TARGET.BUFFER, 0));
+    }
+
+    [Fact]
+    public void BufferFramesZeroAndOneAreCopiedBothWays()
+    {
+        dev.CaptureTo(TARGET.BUFFER, 0, 2);
+        dev.GetCaptureStatus(true);
+        byte[] zero = Ui.Frame(dev, TARGET.BUFFER, 0), one = Ui.Frame(dev, TARGET.BUFFER, 1);
+        Assert.NotEqual(zero, one);
+
+        Ui.Click(f, "OptionBuffer0ToBuffer1_Click");
+        Assert.Equal(zero, Ui.Frame(dev, TARGET.BUFFER, 1));
+
+        dev.CaptureTo(TARGET.BUFFER, 1, 1);
+        one = Ui.Frame(dev, TARGET.BUFFER, 1);
+        Ui.Click(f, "OptionBuffer1ToBuffer0_Click");
+        Assert.Equal(one, Ui.Frame(dev, TARGET.BUFFER, 0));
+    }
+
+    [Fact]
+    public void FrameStoreIsCopiedFromAndToBufferAndToScreen()
+    {
+        dev.CaptureTo(TARGET.BUFFER, 0, 1);
+        byte[] zero = Ui.Frame(dev, TARGET.BUFFER, 0);
+        Ui.Click(f, "OptionBufferToFrame_Click");
+        Assert.Equal(zero, Ui.Frame(dev, TARGET.FRAME, 0));
+
+        dev.CaptureTo(TARGET.BUFFER, 0, 1);
+        Ui.Click(f, "OptionFrameToBuffer_Click");
+        Assert.Equal(zero, Ui.Frame(dev, TARGET.BUFFER, 0));
+
+        Ui.Click(f, "FileSetToZero_Click");
+        Ui.Click(f, "OptionFrameToScreen_Click");
+        Assert.Equal(zero, Ui.Dib(f));
+    }
+
+    static System.Action<Form> Choose(int index, List<string> listed)
+    {
+        return m =>
+        {
+            ListBox list = Ui.All<ListBox>(m).Single();
+            listed.AddRange(list.Items.Cast<string>());
+            list.SelectedIndex = index;
+            Ui.Ok(m);
+        };
+    }
+
+    [Fact]
+    public void SelectingAnotherBoardReopensWithItAndTheSameChangesNothing()
+    {
+        var listed = new List<string>();
+        var model = Ui.Get<ToolStripMenuItem>(f, "OKModel");
+
+        Assert.Single(Ui.Click(f, "OptionSelectCard_Click", Choose(1, listed)));
+
+        Assert.Equal(new[] { "No. 0  OK_MC10A", "No. 1  OK_M60" }, listed);
+        Assert.Equal("OK_M60", model.Text);
+        Assert.Equal(1, dev.GetTypeCode(-4));
+        Assert.Equal(640, Ui.Get<BITMAPINFOHEADER>(f, "bi").biWidth);
+
+        // Reopening would clear the mask mode.
+        dev.EnableMask(1);
+        Ui.Click(f, "OptionSelectCard_Click", Choose(1, listed));
+        Assert.Equal(1, dev.EnableMask(-1));
+
+        // Board 0 is the default the program started with.
+        Ui.Click(f, "OptionSelectCard_Click", Choose(0, listed));
+        Assert.Equal("OK_MC10A", model.Text);
+        Assert.Equal(0, dev.EnableMask(-1));
+    }
+}
