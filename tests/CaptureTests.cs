@@ -9,14 +9,14 @@ public class CaptureTests : WindowTest
     [Fact]
     public void LiveDisplayThroughTheBufferRunsTheCallbacksUntilStopped()
     {
-        Ui.Click(f, "CaptureCapToInDirect_Click");
+        Ui.Click(f, "CaptureCapToInDirect");
         Ui.Wait(500);
 
         Assert.Matches("^ Ratio = [0-9.]+; Total frames =0000[0-9][0-9]; ", f.Text);
         Assert.Equal(Ui.Frame(dev, TARGET.BUFFER, 0).Length, Ui.Dib(f).Length);
 
         Task end = Ui.AnswerBox("End");
-        Ui.Click(f, "Freeze_Click");
+        Ui.Click(f, "Freeze");
         Assert.True(end.IsCompleted);
         Assert.Equal(0, dev.GetCaptureStatus(false));
     }
@@ -27,7 +27,7 @@ public class CaptureTests : WindowTest
         var rect = new RECT { Right = 2400, Bottom = 1200 };
         dev.SetTargetRect(TARGET.BUFFER, ref rect);
 
-        List<Form> boxes = Ui.Click(f, "CaptureCapToInDirect_Click", Ui.Ok);
+        List<Form> boxes = Ui.Click(f, "CaptureCapToInDirect", Ui.Ok);
 
         Assert.Contains("at least two frame", Ui.BoxText(boxes[0]));
         Assert.Equal(0, dev.GetCaptureStatus(false));
@@ -43,23 +43,23 @@ public class CaptureTests : WindowTest
     [Fact]
     public void ContinuousCaptureFillsBufferFrameZeroOrOne()
     {
-        Ui.Click(f, "CaptureContToBuffer0_Click");
+        Ui.Click(f, "CaptureContToBuffer0");
         AssertChanging(TARGET.BUFFER, 0);
-        Ui.Click(f, "Freeze_Click");
+        Ui.Click(f, "Freeze");
 
         byte[] zero = Ui.Frame(dev, TARGET.BUFFER, 0);
-        Ui.Click(f, "CaptureContToBuffer1_Click");
+        Ui.Click(f, "CaptureContToBuffer1");
         AssertChanging(TARGET.BUFFER, 1);
-        Ui.Click(f, "Freeze_Click");
+        Ui.Click(f, "Freeze");
         Assert.Equal(zero, Ui.Frame(dev, TARGET.BUFFER, 0));
     }
 
     [Fact]
     public void CaptureToTheFrameStore()
     {
-        Ui.Click(f, "CaptureCapToFrame_Click");
+        Ui.Click(f, "CaptureCapToFrame");
         AssertChanging(TARGET.FRAME, 0);
-        Ui.Click(f, "Freeze_Click");
+        Ui.Click(f, "Freeze");
     }
 
     [Fact]
@@ -69,7 +69,7 @@ public class CaptureTests : WindowTest
         dev.CaptureTo(TARGET.BUFFER, 0, frames);
         dev.GetCaptureStatus(true);
 
-        Ui.Click(f, "PlaybackDispFromBuffer_Click");
+        Ui.Click(f, "PlaybackDispFromBuffer");
 
         Assert.True(Ui.Get<ToolStripMenuItem>(f, "Freeze").Enabled);
         dev.GetCaptureStatus(true);
@@ -80,9 +80,9 @@ public class CaptureTests : WindowTest
     [Fact]
     public void VideoInputGoesToTheMonitor()
     {
-        Ui.Click(f, "PlaybackCapToMonitor_Click");
+        Ui.Click(f, "PlaybackCapToMonitor");
         AssertChanging(TARGET.MONITOR, 0);
-        Ui.Click(f, "Freeze_Click");
+        Ui.Click(f, "Freeze");
     }
 
     [Fact]
@@ -90,11 +90,11 @@ public class CaptureTests : WindowTest
     {
         dev.CaptureTo(TARGET.FRAME, 0, 1);
 
-        Ui.Click(f, "PlaybackDispFromFrame_Click");
+        Ui.Click(f, "PlaybackDispFromFrame");
         Ui.Wait(100);
 
         Assert.Equal(Ui.Frame(dev, TARGET.FRAME, 0), Ui.Frame(dev, TARGET.MONITOR, 0));
-        Ui.Click(f, "Freeze_Click");
+        Ui.Click(f, "Freeze");
     }
 
     [Fact]
@@ -103,12 +103,12 @@ public class CaptureTests : WindowTest
         dev.CaptureTo(TARGET.FRAME, 0, 1);
         byte[] frame = Ui.Frame(dev, TARGET.FRAME, 0);
 
-        Ui.Click(f, "PlaybackInverseLut_Click");
+        Ui.Click(f, "PlaybackInverseLut");
         dev.PlaybackFrom(TARGET.FRAME, 0, 1);
         dev.GetCaptureStatus(true);
         byte[] inverse = Ui.Frame(dev, TARGET.MONITOR, 0);
 
-        Ui.Click(f, "PlaybackAbsoluteLut_Click");
+        Ui.Click(f, "PlaybackAbsoluteLut");
         dev.PlaybackFrom(TARGET.FRAME, 0, 1);
         dev.GetCaptureStatus(true);
         byte[] absolute = Ui.Frame(dev, TARGET.MONITOR, 0);
@@ -123,10 +123,10 @@ public class CaptureTests : WindowTest
     [Fact]
     public void StopEndsWhatRunsAndDisablesItself()
     {
-        Ui.Click(f, "PlaybackCapToMonitor_Click");
+        Ui.Click(f, "PlaybackCapToMonitor");
         Assert.True(Ui.Get<ToolStripMenuItem>(f, "Freeze").Enabled);
 
-        Ui.Click(f, "Freeze_Click");
+        Ui.Click(f, "Freeze");
 
         Assert.False(Ui.Get<ToolStripMenuItem>(f, "Freeze").Enabled);
         Assert.Equal(0, dev.GetCaptureStatus(false));
@@ -140,7 +140,7 @@ public class CaptureTests : WindowTest
     {
         byte[] before = Ui.Frame(dev, TARGET.BUFFER, 0);
 
-        Ui.Click(f, "SingleCap_Click");
+        Ui.Click(f, "SingleCap");
 
         Assert.Matches("^ Start=\\d+ ms,  Capture=\\d+ ms,  Trans=\\d+,  Paint=\\d+ ms$", f.Text);
         byte[] frame = Ui.Frame(dev, TARGET.BUFFER, 0);

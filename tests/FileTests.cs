@@ -32,7 +32,7 @@ public class FileTests : WindowTest
     {
         Ui.Set(f, "bMatchClient", 1);
         Ui.Set(f, "iClientWidth", 640);
-        Ui.Click(f, "FileExitOkdemo_Click");
+        Ui.Click(f, "FileExitOkdemo");
         Assert.True(f.IsDisposed);
         Assert.Contains("ClientWidth=640", File.ReadAllLines(PathOf("OkDemo.ini")));
 
@@ -43,7 +43,7 @@ public class FileTests : WindowTest
 
         // A second close replaces the values instead of adding lines.
         Ui.Set(f, "iClientWidth", 320);
-        Ui.Click(f, "FileExitOkdemo_Click");
+        Ui.Click(f, "FileExitOkdemo");
         string[] lines = File.ReadAllLines(PathOf("OkDemo.ini"));
         Assert.Single(lines, "[Init]");
         Assert.Single(lines, l => l.StartsWith("ClientWidth="));
@@ -58,7 +58,7 @@ public class FileTests : WindowTest
         bmp.SetPixel(5, 7, Color.FromArgb(10, 20, 30));
         bmp.Save(PathOf("a.bmp"), ImageFormat.Bmp);
 
-        List<Form> boxes = Ui.Click(f, "FileLoadFile_Click", Ui.File(PathOf("a.bmp")), Ui.Pages(1));
+        List<Form> boxes = Ui.Click(f, "FileLoadFile", Ui.File(PathOf("a.bmp")), Ui.Pages(1));
 
         Assert.Equal(2, boxes.Count);
         Assert.EndsWith("- 320x240x24", f.Text);
@@ -79,7 +79,7 @@ public class FileTests : WindowTest
         dev.GetCaptureStatus(true);
         var shown = new List<string>();
 
-        Ui.Click(f, "FileLoadFile_Click", Ui.File(PathOf("a.seq")), Ui.Pages(2, shown));
+        Ui.Click(f, "FileLoadFile", Ui.File(PathOf("a.seq")), Ui.Pages(2, shown));
 
         Assert.Equal(new[] { "3" }, shown);
         Assert.Equal(first, Ui.Frame(dev, TARGET.BUFFER, 0));
@@ -89,14 +89,31 @@ public class FileTests : WindowTest
     }
 
     [Fact]
+    public void LoadRawTakesTheBufferLayout()
+    {
+        dev.CaptureTo(TARGET.BUFFER, 0, 2);
+        dev.GetCaptureStatus(true);
+        Assert.Equal(2, dev.SaveImageFile(PathOf("a.raw"), 0, TARGET.BUFFER, 0, 2));
+        byte[] second = Ui.Frame(dev, TARGET.BUFFER, 1);
+        dev.CaptureTo(TARGET.BUFFER, 0, 2);
+        dev.GetCaptureStatus(true);
+        var shown = new List<string>();
+
+        Ui.Click(f, "FileLoadFile", Ui.File(PathOf("a.raw")), Ui.Pages(2, shown));
+
+        Assert.Equal(new[] { "1" }, shown);
+        Assert.Equal(second, Ui.Frame(dev, TARGET.BUFFER, 1));
+    }
+
+    [Fact]
     public void LoadRejectsANameWithoutDotAndAFileItCannotRead()
     {
         byte[] before = Ui.Frame(dev, TARGET.BUFFER, 0), shown = Ui.Dib(f);
         File.WriteAllText(PathOf("noext"), "x");
         File.WriteAllText(PathOf("bad.bmp"), "not a bitmap");
 
-        Assert.Single(Ui.Click(f, "FileLoadFile_Click", Ui.File(PathOf("noext"))));
-        Assert.Single(Ui.Click(f, "FileLoadFile_Click", Ui.File(PathOf("bad.bmp"))));
+        Assert.Single(Ui.Click(f, "FileLoadFile", Ui.File(PathOf("noext"))));
+        Assert.Single(Ui.Click(f, "FileLoadFile", Ui.File(PathOf("bad.bmp"))));
 
         Assert.Equal(before, Ui.Frame(dev, TARGET.BUFFER, 0));
         Assert.Equal(shown, Ui.Dib(f));
@@ -105,9 +122,9 @@ public class FileTests : WindowTest
     [Fact]
     public void SaveScreenWritesTheWindowsPicture()
     {
-        Ui.Click(f, "FileSetToBand_Click");
+        Ui.Click(f, "FileSetToBand");
 
-        Assert.Single(Ui.Click(f, "FileSaveScreen_Click", Ui.File(PathOf("s.bmp"))));
+        Assert.Single(Ui.Click(f, "FileSaveScreen", Ui.File(PathOf("s.bmp"))));
 
         var blk = new BLOCKINFO();
         Assert.Equal(1, dev.LoadImageFile(PathOf("s.bmp"), 0, ref blk, 0, 1));
@@ -119,7 +136,7 @@ public class FileTests : WindowTest
     [Fact]
     public void SaveScreenInAFormatTheBoardCannotWriteWarns()
     {
-        List<Form> boxes = Ui.Click(f, "FileSaveScreen_Click", Ui.File(PathOf("s.jpg")), Ui.Ok);
+        List<Form> boxes = Ui.Click(f, "FileSaveScreen", Ui.File(PathOf("s.jpg")), Ui.Ok);
 
         Assert.Equal(2, boxes.Count);
         Assert.Contains("Can't save file", Ui.BoxText(boxes[1]));
@@ -129,7 +146,7 @@ public class FileTests : WindowTest
     [Fact]
     public void SaveBufferAsSeqWritesTheChosenFrames()
     {
-        Ui.Click(f, "FileSaveBuffer_Click", Ui.File(PathOf("b.seq")), Ui.Pages(4));
+        Ui.Click(f, "FileSaveBuffer", Ui.File(PathOf("b.seq")), Ui.Pages(4));
 
         var blk = new BLOCKINFO();
         Assert.Equal(4, dev.LoadImageFile(PathOf("b.seq"), 0, ref blk, 0, 0));
@@ -139,8 +156,8 @@ public class FileTests : WindowTest
     [Fact]
     public void SaveBufferAsBmpWritesOnePageAndAsRawTheChosenFrames()
     {
-        Ui.Click(f, "FileSaveBuffer_Click", Ui.File(PathOf("b.bmp")), Ui.Pages(3));
-        Ui.Click(f, "FileSaveBuffer_Click", Ui.File(PathOf("b.raw")), Ui.Pages(3));
+        Ui.Click(f, "FileSaveBuffer", Ui.File(PathOf("b.bmp")), Ui.Pages(3));
+        Ui.Click(f, "FileSaveBuffer", Ui.File(PathOf("b.raw")), Ui.Pages(3));
 
         Assert.Equal(54 + 2304 * 576, new FileInfo(PathOf("b.bmp")).Length);
         Assert.Equal(3 * 2304 * 576, new FileInfo(PathOf("b.raw")).Length);
@@ -149,9 +166,9 @@ public class FileTests : WindowTest
     [Fact]
     public void ClearZeroesTheWindowAndBufferFrameZero()
     {
-        Ui.Click(f, "SingleCap_Click");
+        Ui.Click(f, "SingleCap");
 
-        Ui.Click(f, "FileSetToZero_Click");
+        Ui.Click(f, "FileSetToZero");
 
         Assert.All(Ui.Dib(f), b => Assert.Equal(0, b));
         Assert.All(Ui.Frame(dev, TARGET.BUFFER, 0), b => Assert.Equal(0, b));
@@ -160,7 +177,7 @@ public class FileTests : WindowTest
     [Fact]
     public void TestBandsDrawTheColourPattern()
     {
-        Ui.Click(f, "FileSetToBand_Click");
+        Ui.Click(f, "FileSetToBand");
 
         byte[] dib = Ui.Dib(f);
         Assert.Equal(new byte[] { 10, 10, 10 }, dib.Skip(300 * 2304 + 30).Take(3));
@@ -170,12 +187,12 @@ public class FileTests : WindowTest
     [Fact]
     public void ConfigIsSavedAndLoadedBack()
     {
-        Ui.Click(f, "FileSaveConfigFile_Click", Ui.File(PathOf("c.okf")));
+        Ui.Click(f, "FileSaveConfigFile", Ui.File(PathOf("c.okf")));
         var rect = new RECT { Right = 320, Bottom = 240 };
         dev.SetTargetRect(TARGET.BUFFER, ref rect);
         dev.SetCaptureParam(CaptureParam.CAPTURE_TRIGCAPTURE, 1);
 
-        Assert.Single(Ui.Click(f, "FileLoadConfigFile_Click", Ui.File(PathOf("c.okf"))));
+        Assert.Single(Ui.Click(f, "FileLoadConfigFile", Ui.File(PathOf("c.okf"))));
 
         Assert.Equal(768 | 576 << 16, dev.SetCaptureParam(CaptureParam.CAPTURE_BUFBLOCKSIZE, -1));
         Assert.Equal(0, dev.SetCaptureParam(CaptureParam.CAPTURE_TRIGCAPTURE, -1));
@@ -187,7 +204,7 @@ public class FileTests : WindowTest
     {
         File.WriteAllText(PathOf("c.okf"), "nothing");
 
-        List<Form> boxes = Ui.Click(f, "FileLoadConfigFile_Click", Ui.File(PathOf("c.okf")), Ui.Ok);
+        List<Form> boxes = Ui.Click(f, "FileLoadConfigFile", Ui.File(PathOf("c.okf")), Ui.Ok);
 
         Assert.Equal(2, boxes.Count);
         Assert.Equal("load error code = " + (int)ErrorCode.ERR_FORMNOTSUPPORT, Ui.BoxText(boxes[1]));

@@ -16,7 +16,7 @@ public class HelpTests : WindowTest
     {
         string texts = null;
 
-        Ui.Click(f, "HelpSignalInfo_Click", m => { texts = Texts(m); Ui.Ok(m); });
+        Ui.Click(f, "HelpSignalInfo", m => { texts = Texts(m); Ui.Ok(m); });
 
         Assert.Contains("视频信号: 有", texts);
         Assert.Contains("扫描行数: 576", texts);
@@ -32,7 +32,7 @@ public class HelpTests : WindowTest
         ulong size = 0;
         IntPtr phys = okApi.GetAvailBuffer(ref lin, ref size);
 
-        Ui.Click(f, "HelpAbout_Click", m => { texts = Texts(m); Ui.Ok(m); });
+        Ui.Click(f, "HelpAbout", m => { texts = Texts(m); Ui.Ok(m); });
 
         Assert.Contains("(No. 0) OK_MC10A", texts);
         Assert.Contains("PHYS " + phys.ToInt64().ToString("X8") + "(" + lin.ToInt64().ToString("X8") + "): 16 MB", texts);

@@ -12,11 +12,11 @@ public class OptionTests : WindowTest
     {
         var item = Ui.Get<ToolStripMenuItem>(f, "OptionEnableMask");
 
-        Ui.Click(f, "OptionEnableMask_Click");
+        Ui.Click(f, "OptionEnableMask");
         Assert.True(item.Checked);
         Assert.Equal(1, dev.EnableMask(-1));
 
-        Ui.Click(f, "OptionEnableMask_Click");
+        Ui.Click(f, "OptionEnableMask");
         Assert.False(item.Checked);
         Assert.Equal(0, dev.EnableMask(-1));
     }
@@ -24,11 +24,11 @@ public class OptionTests : WindowTest
     [Fact]
     public void InverseInputLutInvertsLaterCapturesAndNormalUndoesIt()
     {
-        Ui.Click(f, "OptionInverseinLut_Click");
-        Ui.Click(f, "SingleCap_Click");
+        Ui.Click(f, "OptionInverseinLut");
+        Ui.Click(f, "SingleCap");
         byte[] inverted = Ui.Frame(dev, TARGET.BUFFER, 0);
-        Ui.Click(f, "OptionNormainLut_Click");
-        Ui.Click(f, "SingleCap_Click");
+        Ui.Click(f, "OptionNormainLut");
+        Ui.Click(f, "SingleCap");
         byte[] normal = Ui.Frame(dev, TARGET.BUFFER, 0);
 
         // Below the moving marker the source is the same in both frames.
@@ -40,15 +40,15 @@ public class OptionTests : WindowTest
     [Fact]
     public void BufferZeroAndScreenAreCopiedBothWays()
     {
-        Ui.Click(f, "SingleCap_Click");
+        Ui.Click(f, "SingleCap");
         dev.CaptureTo(TARGET.BUFFER, 0, 1);
         Assert.NotEqual(Ui.Frame(dev, TARGET.BUFFER, 0), Ui.Dib(f));
 
-        Ui.Click(f, "OptionBufferToScreen_Click");
+        Ui.Click(f, "OptionBufferToScreen");
         Assert.Equal(Ui.Frame(dev, TARGET.BUFFER, 0), Ui.Dib(f));
 
-        Ui.Click(f, "FileSetToBand_Click");
-        Ui.Click(f, "OptionScreenToBuffer_Click");
+        Ui.Click(f, "FileSetToBand");
+        Ui.Click(f, "OptionScreenToBuffer");
         Assert.Equal(Ui.Dib(f), Ui.Frame(dev, TARGET.BUFFER, 0));
     }
 
@@ -60,12 +60,12 @@ public class OptionTests : WindowTest
         byte[] zero = Ui.Frame(dev, TARGET.BUFFER, 0), one = Ui.Frame(dev, TARGET.BUFFER, 1);
         Assert.NotEqual(zero, one);
 
-        Ui.Click(f, "OptionBuffer0ToBuffer1_Click");
+        Ui.Click(f, "OptionBuffer0ToBuffer1");
         Assert.Equal(zero, Ui.Frame(dev, TARGET.BUFFER, 1));
 
         dev.CaptureTo(TARGET.BUFFER, 1, 1);
         one = Ui.Frame(dev, TARGET.BUFFER, 1);
-        Ui.Click(f, "OptionBuffer1ToBuffer0_Click");
+        Ui.Click(f, "OptionBuffer1ToBuffer0");
         Assert.Equal(one, Ui.Frame(dev, TARGET.BUFFER, 0));
     }
 
@@ -74,15 +74,15 @@ public class OptionTests : WindowTest
     {
         dev.CaptureTo(TARGET.BUFFER, 0, 1);
         byte[] zero = Ui.Frame(dev, TARGET.BUFFER, 0);
-        Ui.Click(f, "OptionBufferToFrame_Click");
+        Ui.Click(f, "OptionBufferToFrame");
         Assert.Equal(zero, Ui.Frame(dev, TARGET.FRAME, 0));
 
         dev.CaptureTo(TARGET.BUFFER, 0, 1);
-        Ui.Click(f, "OptionFrameToBuffer_Click");
+        Ui.Click(f, "OptionFrameToBuffer");
         Assert.Equal(zero, Ui.Frame(dev, TARGET.BUFFER, 0));
 
-        Ui.Click(f, "FileSetToZero_Click");
-        Ui.Click(f, "OptionFrameToScreen_Click");
+        Ui.Click(f, "FileSetToZero");
+        Ui.Click(f, "OptionFrameToScreen");
         Assert.Equal(zero, Ui.Dib(f));
     }
 
@@ -103,7 +103,7 @@ public class OptionTests : WindowTest
         var listed = new List<string>();
         var model = Ui.Get<ToolStripMenuItem>(f, "OKModel");
 
-        Assert.Single(Ui.Click(f, "OptionSelectCard_Click", Choose(1, listed)));
+        Assert.Single(Ui.Click(f, "OptionSelectCard", Choose(1, listed)));
 
         Assert.Equal(new[] { "No. 0  OK_MC10A", "No. 1  OK_M60" }, listed);
         Assert.Equal("OK_M60", model.Text);
@@ -112,11 +112,11 @@ public class OptionTests : WindowTest
 
         // Reopening would clear the mask mode.
         dev.EnableMask(1);
-        Ui.Click(f, "OptionSelectCard_Click", Choose(1, listed));
+        Ui.Click(f, "OptionSelectCard", Choose(1, listed));
         Assert.Equal(1, dev.EnableMask(-1));
 
         // Board 0 is the default the program started with.
-        Ui.Click(f, "OptionSelectCard_Click", Choose(0, listed));
+        Ui.Click(f, "OptionSelectCard", Choose(0, listed));
         Assert.Equal("OK_MC10A", model.Text);
         Assert.Equal(0, dev.EnableMask(-1));
     }

@@ -62,10 +62,10 @@ static class Ui
         return seen.Skip(before).ToList();
     }
 
-    /// <summary>Runs a menu item's handler; each dialog it opens goes to the next answer.</summary>
-    public static List<Form> Click(main f, string handler, params Action<Form>[] answers)
+    /// <summary>Clicks a menu item of the window; each dialog it opens goes to the next answer.</summary>
+    public static List<Form> Click(main f, string item, params Action<Form>[] answers)
     {
-        return Run(() => typeof(main).GetMethod(handler, Any).Invoke(f, new object[] { f, EventArgs.Empty }), answers);
+        return Run(() => Get<ToolStripMenuItem>(f, item).PerformClick(), answers);
     }
 
     public static Form[] Forms()
