@@ -154,8 +154,7 @@ static void lut(SURF *d, const unsigned char *t)
 /* the next frame of the synthetic source, through the input LUT */
 static void grab(BOARD *b, long t, long n)
 {
-	RECT *r = &b->rc[VIDEO + 3];
-	int x, y, k, w = r->right - r->left, h = r->bottom - r->top;
+	int x, y, k, w = vw[b->no], h = vh[b->no];
 	long mx = b->counter++ * 16 % (w - 16);
 	SURF d;
 

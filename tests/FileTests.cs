@@ -182,6 +182,9 @@ public class FileTests : WindowTest
         byte[] dib = Ui.Dib(f);
         Assert.Equal(new byte[] { 10, 10, 10 }, dib.Skip(300 * 2304 + 30).Take(3));
         Assert.Equal(new byte[] { 255, 0, 0 }, dib.Skip(32 * 2304 + 1152).Take(3));
+        var shot = new Bitmap(f.Width, f.Height);
+        f.DrawToBitmap(shot, new Rectangle(0, 0, f.Width, f.Height));
+        Assert.Equal(Color.FromArgb(10, 10, 10).ToArgb(), shot.GetPixel(10, 300).ToArgb());
     }
 
     [Fact]
