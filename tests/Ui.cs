@@ -90,11 +90,6 @@ static class Ui
         ((Button)m.AcceptButton ?? All<Button>(m).First(b => b.Text == "OK")).PerformClick();
     }
 
-    public static void Cancel(Form m)
-    {
-        m.DialogResult = DialogResult.Cancel;
-    }
-
     /// <summary>Types a name into a file dialog and presses Open or Save.</summary>
     public static Action<Form> File(string path)
     {
