@@ -74,6 +74,7 @@ public class FileTests : WindowTest
         dev.CaptureTo(TARGET.BUFFER, 0, 3);
         dev.GetCaptureStatus(true);
         Assert.Equal(3, dev.SaveImageFile(PathOf("a.seq"), 0, TARGET.BUFFER, 0, 3));
+        File.Copy(PathOf("a.seq"), PathOf("B.SEQ"));
         byte[] first = Ui.Frame(dev, TARGET.BUFFER, 0), second = Ui.Frame(dev, TARGET.BUFFER, 1);
         dev.CaptureTo(TARGET.BUFFER, 0, 2);
         dev.GetCaptureStatus(true);
@@ -86,6 +87,10 @@ public class FileTests : WindowTest
         Assert.Equal(second, Ui.Frame(dev, TARGET.BUFFER, 1));
         Assert.Equal(first, Ui.Dib(f));
         Assert.EndsWith("- 768x576x24", f.Text);
+
+        // An upper-case extension, as the dialog's filters list it, is a sequence too.
+        Ui.Click(f, "FileLoadFile", Ui.File(PathOf("B.SEQ")), Ui.Pages(1, shown));
+        Assert.Equal(new[] { "3", "3" }, shown);
     }
 
     [Fact]
@@ -114,6 +119,9 @@ public class FileTests : WindowTest
 
         Assert.Single(Ui.Click(f, "FileLoadFile", Ui.File(PathOf("noext"))));
         Assert.Single(Ui.Click(f, "FileLoadFile", Ui.File(PathOf("bad.bmp"))));
+        File.WriteAllText(PathOf("bad.seq"), "not a sequence");
+        List<Form> boxes = Ui.Click(f, "FileLoadFile", Ui.File(PathOf("bad.seq")), Ui.Pages(1), Ui.Ok);
+        Assert.Contains("Load file failed", Ui.BoxText(boxes.Last()));
 
         Assert.Equal(before, Ui.Frame(dev, TARGET.BUFFER, 0));
         Assert.Equal(shown, Ui.Dib(f));

@@ -119,5 +119,13 @@ public class OptionTests : WindowTest
         Ui.Click(f, "OptionSelectCard", Choose(0, listed));
         Assert.Equal("OK_MC10A", model.Text);
         Assert.Equal(0, dev.EnableMask(-1));
+
+        // Board 1 is the first of its type: its rank code is 0, its ident code 1.
+        var devs = new OKDEVTYPE[2];
+        okApi.GetImageDevice(devs, System.IntPtr.Zero);
+        Assert.Equal(new[] { 0, 1, 0 }, new[] { devs[1].iBoardRankCode, devs[1].iBoardIdentCode, devs[0].iBoardRankCode });
+        devs = new OKDEVTYPE[2];
+        unsafe { okApi.GetImageDevice(devs, (long*)null); }
+        Assert.Equal(0, devs[1].iBoardRankCode);
     }
 }

@@ -408,10 +408,10 @@ namespace SYTARA
         okBaseApi okDevice;
 
         /// <summary>
-        /// This field is static but is set only in the constructor. Until an okApi has been
-        /// constructed, the static members follow its initial value of true and call okApi32.
+        /// This field is static and starts from the process bitness, so the static members pick
+        /// the right native layer before any okApi has been constructed.
         /// </summary>
-        static bool bSys32 = true;
+        static bool bSys32 = IntPtr.Size == 4;
 
         public okApi()
         {
@@ -1038,7 +1038,7 @@ namespace SYTARA
 
         virtual public int GetMemBlock(ref uint dwEachSize, ref uint dwBlockNo)
         {
-            return this.okDevice.GetMemBlock(dwEachSize, dwBlockNo);
+            return this.okDevice.GetMemBlock(ref dwEachSize, ref dwBlockNo);
         }
 
         virtual public int GetMemBlock(uint dwEachSize, uint dwBlockNo)

@@ -69,10 +69,11 @@ namespace SYTARA
         #region LOGFONT for drawing text on image
 
         /// <summary>
-        /// This mirrors the Win32 LOGFONT layout as far as lfPitchAndFamily. The face name is
-        /// reduced to four ints, which gives 16 bytes and not the LF_FACESIZE characters that Win32
+        /// This mirrors the Win32 LOGFONT layout as far as lfPitchAndFamily. The face name begins
+        /// with four ints, and Size pads the struct to the LF_FACESIZE wide characters that Win32
         /// reserves, so field order and types must not change.
         /// </summary>
+        [StructLayout(LayoutKind.Sequential, Size = 28 + 2 * LF_FACESIZE)]
         public struct LOGFONT
         {
             public int lfHeight;
@@ -100,14 +101,13 @@ namespace SYTARA
 
         // These two interop need the parameter of LOGFONT structure
         [DllImport("gdi32.dll", CharSet = CharSet.Auto)]
-        public static extern IntPtr CreateFontIndirect([In, MarshalAs(UnmanagedType.LPStruct)] LOGFONT lplf);
+        public static extern IntPtr CreateFontIndirect([In] ref LOGFONT lplf);
 
         [DllImport("gdi32.dll")]
         public static extern bool DeleteObject(IntPtr handle);
 
         /// <summary>
-        /// This is the Win32 face-name length in characters, and it is larger than the 16 bytes
-        /// that LOGFONT above actually reserves.
+        /// This is the Win32 face-name length in characters, which LOGFONT above reserves.
         /// </summary>
         public const int LF_FACESIZE = 32;
         #endregion
@@ -592,10 +592,7 @@ namespace SYTARA
         public static extern long okDrawEllipsTo(long hBoard, long target, long lStart, RECT lpRect, long iForeColor);
         [DllImport("okapi64.dll")]
         public static extern long okCreateDCBitmap(long hBoard, long target, long hDCBitmap);
-        /// <summary>
-        /// Unlike the other imports in this class, this one loads a different DLL from okapi64.dll.
-        /// </summary>
-        [DllImport("OKAPI32.dll")]
+        [DllImport("okapi64.dll")]
         public static extern long okMapDCBitmapTo(long hDCBitmap, long lStart);
         [DllImport("okapi64.dll")]
         public static extern bool okFreeDCBitmap(long hDCBitmap);
@@ -1165,7 +1162,7 @@ namespace SYTARA
 
                 OkDevInfo[i].iBoardTYPECode = OkDevInfo_C.iBoardTYPECode;
                 OkDevInfo[i].iBoardIdentCode = OkDevInfo_C.iBoardIdentCode;
-                OkDevInfo[i].iBoardRankCode = OkDevInfo_C.iBoardIdentCode;
+                OkDevInfo[i].iBoardRankCode = OkDevInfo_C.iBoardRankCode;
                 // The native name fields are char arrays, so new string copies them in full,
                 // including any trailing characters after the terminator.
                 OkDevInfo[i].szBoardName = new string(OkDevInfo_C.szBoardName);
@@ -1190,7 +1187,7 @@ namespace SYTARA
 
                 OkDevInfo[i].iBoardTYPECode = OkDevInfo_C.iBoardTYPECode;
                 OkDevInfo[i].iBoardIdentCode = OkDevInfo_C.iBoardIdentCode;
-                OkDevInfo[i].iBoardRankCode = OkDevInfo_C.iBoardIdentCode;
+                OkDevInfo[i].iBoardRankCode = OkDevInfo_C.iBoardRankCode;
                 OkDevInfo[i].szBoardName = new string(OkDevInfo_C.szBoardName);
                 OkDevInfo[i].szSubDrvName = new string(OkDevInfo_C.szSubDrvName);
                 OkDevInfo[i].dwSpecCaps = OkDevInfo_C.dwSpecCaps;
@@ -1348,9 +1345,10 @@ namespace SYTARA
             // those bytes are copied back into lpBuffer.
             iReadSize = okReadSerial(hBoard, bufferDest, lSize, lTimeOut);
 
-            // If iReadSize is negative, Marshal.Copy throws and the block is not freed. Otherwise
-            // iReadSize cannot exceed lSize unless the driver writes past the buffer.
-            Marshal.Copy(bufferDest, lpBuffer, 0, iReadSize);
+            // A negative iReadSize is an error and copies nothing. Otherwise iReadSize cannot
+            // exceed lSize unless the driver writes past the buffer.
+            if (iReadSize > 0)
+                Marshal.Copy(bufferDest, lpBuffer, 0, iReadSize);
 
             Marshal.FreeHGlobal(bufferDest);
 

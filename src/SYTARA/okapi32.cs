@@ -573,7 +573,7 @@ namespace SYTARA
             return okLoadConfigFile(hBoard, szFileName);
         }
 
-        [DllImport("okapi64.dll")]
+        [DllImport("okapi32.dll")]
         private static extern Boolean okSaveFlatModelFile(IntPtr hApi, String szFile);
 
         public override Boolean SaveFlatModelFile(String szFile)
@@ -581,7 +581,7 @@ namespace SYTARA
             return okSaveFlatModelFile(hBoard, szFile);
         }
 
-        [DllImport("okapi64.dll")]
+        [DllImport("okapi32.dll")]
         private static extern Boolean okLoadFlatModelFile(IntPtr hApi, String szFile);
 
         public override Boolean LoadFlatModelFile(String szFile)
@@ -822,7 +822,7 @@ namespace SYTARA
                 OkDevInfo_c = (OKDEVTYPE_C)(Marshal.PtrToStructure(ptr, typeof(OKDEVTYPE_C)));
                 OkDevInfo[i].iBoardTYPECode = OkDevInfo_c.iBoardTYPECode;
                 OkDevInfo[i].iBoardIdentCode = OkDevInfo_c.iBoardIdentCode;
-                OkDevInfo[i].iBoardRankCode = OkDevInfo_c.iBoardIdentCode;
+                OkDevInfo[i].iBoardRankCode = OkDevInfo_c.iBoardRankCode;
                 // The fixed char arrays are copied as they are into strings, so any trailing
                 // padding characters in the array remain part of the string.
                 OkDevInfo[i].szBoardName = new string(OkDevInfo_c.szBoardName);
@@ -849,7 +849,7 @@ namespace SYTARA
                 OkDevInfo_c = (OKDEVTYPE_C)(Marshal.PtrToStructure(ptr, typeof(OKDEVTYPE_C)));
                 OkDevInfo[i].iBoardTYPECode = OkDevInfo_c.iBoardTYPECode;
                 OkDevInfo[i].iBoardIdentCode = OkDevInfo_c.iBoardIdentCode;
-                OkDevInfo[i].iBoardRankCode = OkDevInfo_c.iBoardIdentCode;
+                OkDevInfo[i].iBoardRankCode = OkDevInfo_c.iBoardRankCode;
                 OkDevInfo[i].szBoardName = new string(OkDevInfo_c.szBoardName);
                 OkDevInfo[i].szSubDrvName = new string(OkDevInfo_c.szSubDrvName);
                 OkDevInfo[i].dwSpecCaps = OkDevInfo_c.dwSpecCaps;
@@ -1058,9 +1058,10 @@ namespace SYTARA
 
             ret = okReadSerial(hBoard, IntPtr, lSize, System.Convert.ToInt32(lTimeOut));
 
-            // Marshal.Copy throws on a negative count. The returned count must therefore be
-            // between 0 and lSize and must not exceed lpBuffer.Length.
-            Marshal.Copy(IntPtr, lpBuffer, 0, ret);
+            // A negative count is an error and copies nothing. Otherwise the returned count must
+            // not exceed lSize or lpBuffer.Length.
+            if (ret > 0)
+                Marshal.Copy(IntPtr, lpBuffer, 0, ret);
 
             Marshal.FreeHGlobal(IntPtr);
 

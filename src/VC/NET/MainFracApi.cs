@@ -182,8 +182,8 @@ namespace VC.NET
 			long samplebits, fieldmode;
 			short width=0, height=0;
 
-			// The block overload always returns 0, so bits and format are non-zero only when the
-			// screen format is substituted below.
+			// The block overload returns the block's own bits and format. The screen format is
+			// substituted below only for a block that carries no bit count.
 			samplebits = exGetTargetSize(src, ref width, ref height);
 
 			fieldmode = okDevice.SetCaptureParam(CaptureParam.CAPTURE_SAMPLEFIELD, -1);
@@ -191,7 +191,7 @@ namespace VC.NET
 			{
 				fieldmode = okDevice.SetConvertParam(ConvertParam.CONVERT_FIELDEXTEND, -1);
 			}
-			if(src.GetHashCode() <=1)
+			if(HIWORD(samplebits) == 0)
 				samplebits = okDevice.SetCaptureParam(CaptureParam.CAPTURE_SCRRGBFORMAT, (int)ConstParam.GETCURRPARAM);	// 2007-9-10 min form to get locked value
 
 			// add to adjust ratio 2007-4-20
@@ -245,11 +245,12 @@ namespace VC.NET
 		}
 
 		/// <summary>
-		/// Block heights are stored negated, so the absolute value is taken.
+		/// Block heights are stored negated, so the absolute value is taken. Returns the block's
+		/// bits (high word) and format (low word).
 		/// </summary>
 		long exGetTargetSize(BLOCKINFO tgt, ref short width, ref short height)
 		{
-			long retvalue = 0;
+			long retvalue = ((long)tgt.iBitCount << 16) | (ushort)tgt.iFormType;
 
 			width = tgt.iWidth;
 			height = (short)Math.Abs(tgt.iHeight);

@@ -10,7 +10,7 @@ namespace VC.NET
 		/// Three paths. Sequence, AVI and M2V files go into the buffer with a page-count dialog.
 		/// Other files also go into the buffer when one exists. Otherwise, with the board open, a
 		/// single image is loaded straight into lpdib. Returns false on cancel, a name without '.',
-		/// or a failed single-image load.
+		/// or a failed load.
 		/// </summary>
 		bool exLoadImageFile()
 		{
@@ -30,10 +30,10 @@ namespace VC.NET
 				return false;
 			}
 
-			// Matching is a case-sensitive substring search anywhere in the path, so "x.seq.bmp"
-			// takes this branch but "X.SEQ" does not.
-			if(szFileName.IndexOf(".seq") !=-1 || szFileName.IndexOf(".avi") !=-1 
-				|| szFileName.IndexOf(".m2v") != -1)
+			// Matching is a case-insensitive substring search anywhere in the path, so "x.seq.bmp"
+			// and "X.SEQ" both take this branch.
+			if(szFileName.IndexOf(".seq", StringComparison.OrdinalIgnoreCase) !=-1 || szFileName.IndexOf(".avi", StringComparison.OrdinalIgnoreCase) !=-1 
+				|| szFileName.IndexOf(".m2v", StringComparison.OrdinalIgnoreCase) != -1)
 			{
 
 				// A first load with 0 pages into an empty block returns the number of pages in the
@@ -62,6 +62,7 @@ namespace VC.NET
 					} // end of load.
 
 				}	// else if cancel do nothing
+				tempSetSeqFileNumBox.Dispose();
 			}
 			else if(okDevice.GetBufferSize(IntPtr.Zero,ref dwBufSize) !=0)
 			{	
@@ -70,7 +71,7 @@ namespace VC.NET
 				// fcfg is filled only by the raw-file probe and stays zero for other files.
 				RAWFILEPARAM fcfg = new RAWFILEPARAM();
 				blk.lpBits = IntPtr.Zero;
-				if(szFileName.IndexOf(".raw") !=-1) 				// it's a raw file. To load
+				if(szFileName.IndexOf(".raw", StringComparison.OrdinalIgnoreCase) !=-1) 				// it's a raw file. To load
 				{
 					if(okDevice.LoadImageFile(szFileName, ref fcfg, ref blk, 0, 1) <0)
 					{return false;}					// load RAW file error! exceed.
@@ -92,7 +93,7 @@ namespace VC.NET
 				{
 					pw = tempSetSeqFileNumBox.GetFileNum();	//Get the pages to be read.
 					
-					if(szFileName.IndexOf(".raw") !=-1) 				// it's a raw file. To load
+					if(szFileName.IndexOf(".raw", StringComparison.OrdinalIgnoreCase) !=-1) 				// it's a raw file. To load
 					{
 						ret = okDevice.LoadImageFile(szFileName, ref fcfg, TARGET.BUFFER, 0, pw);
 					}
@@ -107,6 +108,7 @@ namespace VC.NET
 						exSetDataToDIB(TARGET.BUFFER, 0, bi, lpdib);
 					}
 				}	// else don nothing!
+				tempSetSeqFileNumBox.Dispose();
 			}
 			else if(okDevice.isOpen())
 			{
@@ -114,7 +116,8 @@ namespace VC.NET
 				// The header and lpdib are then sized, and the second call writes the pixels into
 				// lpdib.
 				blk.lpBits = IntPtr.Zero;
-				okDevice.LoadImageFile(szFileName, 0, ref blk, 0, 1);
+				if(okDevice.LoadImageFile(szFileName, 0, ref blk, 0, 1) <= 0)
+				{return false;}					// load file error! exceed.
 				exGetBitmapHeader(blk, ref bi);
 				if (exAllocateDIBMemory() == 0) return false;
 				blk.lpBits = lpdib;   //knock
@@ -125,11 +128,12 @@ namespace VC.NET
 					exConvertBitmap(bi, lpdib);
 				}
 			}
-			// ret starts at 1, so a cancelled dialog shows no warning. Only a load returning 0
-			// does. The method still returns true.
-			if(ret == 0)
+			// ret starts at 1, so a cancelled dialog shows no warning. A load returning 0 or less
+			// does, and the method returns false.
+			if(ret <= 0)
 			{
 				MessageBox.Show(" Load file failed ?!  Try to check the file or memory size. ", "Warning !", MessageBoxButtons.OK);
+				return false;
 			}
 			return true;
 		}
@@ -149,8 +153,8 @@ namespace VC.NET
 									+ "GIF file  (*.GIF)|*.GIF|"
 									+ "Raw format files (*.RAW)|*.RAW|"
 									+ "All Above format files |*.BMP;*.JPG;*.JPEG;*.SEQ;*.AVI;*.M2V;*.JP2;*.TIF;*.GIF;*.RAW";
-			// open the biggest file. Tiff file
-			openFileDialog1.FilterIndex = 11;
+			// FilterIndex is 1-based: entry 10 lists all above formats.
+			openFileDialog1.FilterIndex = 10;
 			
 			if (openFileDialog1.ShowDialog() == DialogResult.OK)
 				szFileName = openFileDialog1.FileName;

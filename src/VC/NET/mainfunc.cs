@@ -600,7 +600,7 @@ namespace VC.NET
 			// saved.
 			string szFileName = "";
 			BLOCKINFO dib = new BLOCKINFO();
-			long start = 0, pages = 0;
+			long start = 0, pages = 1;
 			string word;
 
 			if (!exGetSaveName(ref szFileName))
@@ -627,6 +627,7 @@ namespace VC.NET
 					exGetBitmapHeader(TARGET.BUFFER, ref bi);
 					exSetDataToDIB(TARGET.BUFFER, 0, bi, lpdib);
 				}		// else to nothing; if canceled.
+				dlg.Dispose();
 			}
 			else if (okDevice.GetBufferSize(IntPtr.Zero, ref dwBufSize) != 0)
 			{	// exist buffer , convert to a none-sequence dib file.
@@ -646,6 +647,7 @@ namespace VC.NET
 					exSetDataToDIB(TARGET.BUFFER, 0, bi, lpdib);
 				}
 				// else to nothing; if canceled.
+				dlg.Dispose();
 			}
 			else
 			{	// no buffer, to convert display screen to a none-sequence dib file.
@@ -666,7 +668,8 @@ namespace VC.NET
 				exConvertBitmap(bi, lpdib);
 			}
 
-			// start now holds the elapsed milliseconds, or 0 if the dialog was cancelled.
+			// start now holds the elapsed milliseconds, or 0 if the dialog was cancelled. pages
+			// starts at 1, so a cancelled dialog shows no warning.
 			word = " Spent times: " + start.ToString() + " ms ";
 			this.Text = word;
 			if (pages == 0)
@@ -1129,6 +1132,7 @@ namespace VC.NET
 			{
 				// A successful open can still leave ERR_NOTFOUNDVXDDRV as the last error, and that
 				// case is reported.
+				bOpenBoard = true;
 				code = okApi.GetLastError();
 				if (code == ErrorCode.ERR_NOTFOUNDVXDDRV)
 				{
@@ -1223,14 +1227,19 @@ namespace VC.NET
 			if (okDevice.SetVideoParam(VideoParam.VIDEO_FRAMELINES, -1) != -1)
 			{
 				Playback.Enabled = true;
-				// This only disables items. Items disabled for one board are not re-enabled here
-				// for the next.
 				if (okDevice.FillOutLUT(IntPtr.Zero, 0, 0) <= 0 || code == (int)SYTARA.TypeCode.OK_M30)
 				{
 					PlaybackNormalLut.Enabled = false;		// LUT value is written by host,
 					PlaybackInverseLut.Enabled = false;		// LUT value is written by host,
 					PlaybackAbsoluteLut.Enabled = false;		// LUT value is written by host,
 					PlaybackAbsoluteDsa.Enabled = false;		// LUT value is written by host,
+				}
+				else
+				{
+					PlaybackNormalLut.Enabled = true;
+					PlaybackInverseLut.Enabled = true;
+					PlaybackAbsoluteLut.Enabled = true;
+					PlaybackAbsoluteDsa.Enabled = true;
 				}
 			}
 			else
