@@ -818,7 +818,7 @@ namespace SYTARA
             {
                 // Records are found by fixed-stride arithmetic. For example, with a 300-byte
                 // record, entry 2 starts 600 bytes past pOkDevInfo.
-                IntPtr ptr = new IntPtr(pOkDevInfo.ToInt64() + (Int32)i * Marshal.SizeOf(typeof(OKDEVTYPE_C)));
+                IntPtr ptr = new IntPtr(pOkDevInfo.ToInt64() + i * Marshal.SizeOf(typeof(OKDEVTYPE_C)));
                 OkDevInfo_c = (OKDEVTYPE_C)(Marshal.PtrToStructure(ptr, typeof(OKDEVTYPE_C)));
                 OkDevInfo[i].iBoardTYPECode = OkDevInfo_c.iBoardTYPECode;
                 OkDevInfo[i].iBoardIdentCode = OkDevInfo_c.iBoardIdentCode;
@@ -845,7 +845,7 @@ namespace SYTARA
 
             for (Int32 i = 0; i < Count; i++)
             {
-                IntPtr ptr = new IntPtr(pOkDevInfo.ToInt64() + (Int32)i * Marshal.SizeOf(typeof(OKDEVTYPE_C)));
+                IntPtr ptr = new IntPtr(pOkDevInfo.ToInt64() + i * Marshal.SizeOf(typeof(OKDEVTYPE_C)));
                 OkDevInfo_c = (OKDEVTYPE_C)(Marshal.PtrToStructure(ptr, typeof(OKDEVTYPE_C)));
                 OkDevInfo[i].iBoardTYPECode = OkDevInfo_c.iBoardTYPECode;
                 OkDevInfo[i].iBoardIdentCode = OkDevInfo_c.iBoardIdentCode;
@@ -1030,7 +1030,7 @@ namespace SYTARA
             int Size;
             System.IntPtr IntPtr;
 
-            Size = (Int32)Marshal.SizeOf(typeof(byte)) * lSize;
+            Size = Marshal.SizeOf(typeof(byte)) * lSize;
             IntPtr = Marshal.AllocHGlobal(Size);
             // This throws if lSize exceeds lpBuffer.Length. A negative lSize fails earlier, in the
             // allocation.
@@ -1053,7 +1053,7 @@ namespace SYTARA
             int Size;
             System.IntPtr IntPtr;
 
-            Size = (Int32)Marshal.SizeOf(typeof(byte)) * lSize;
+            Size = Marshal.SizeOf(typeof(byte)) * lSize;
             IntPtr = Marshal.AllocHGlobal(Size);
 
             ret = okReadSerial(hBoard, IntPtr, lSize, System.Convert.ToInt32(lTimeOut));

@@ -263,15 +263,15 @@ namespace VC.NET
                 + "(" + lpFreePhysAddr.ToString("X4") + "): " + (g_nCurUsbTotal / 1048576).ToString() + " MB ";
             
             //当前视频大小
-            j = main.HIWORD((uint)okDevice.SetCaptureParam(CaptureParam.CAPTURE_BUFRGBFORMAT, ConstParam.GETCURRPARAM.GetHashCode()));
+            j = main.HIWORD(okDevice.SetCaptureParam(CaptureParam.CAPTURE_BUFRGBFORMAT, ConstParam.GETCURRPARAM.GetHashCode()));
             i = okDevice.SetCaptureParam(CaptureParam.CAPTURE_BUFBLOCKSIZE, ConstParam.GETCURRPARAM.GetHashCode());
             x = okDevice.GetBufferSize(IntPtr.Zero, IntPtr.Zero);//获取总帧数
             n = okDevice.GetMemBlock(0, 0);
             // Shows frames as (x - n) + n, e.g. x = 10 and n = 2 gives "8+2"; the low word of i
             // comes first, so 0x01E00280 prints 640x480.
             FrameSize.Text = "当前缓存帧数: " + (x - n).ToString() + "+" + n.ToString()
-                + " (" + main.LOWORD((uint)i).ToString() + "x"
-                + main.HIWORD((uint)i).ToString() + "x"
+                + " (" + main.LOWORD(i).ToString() + "x"
+                + main.HIWORD(i).ToString() + "x"
                 + j.ToString() + ")";
 
             //内存分配大小

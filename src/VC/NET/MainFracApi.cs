@@ -71,7 +71,7 @@ namespace VC.NET
 				// times briefly holds the elapsed milliseconds. It is reset to the current tick
 				// count below once num is back at 0.
 				times = SYTARA.okApi.GetTickCount() - times;
-				ratio = num * 1000f / (float)times;
+				ratio = num * 1000f / times;
 				num = 0;
 			}
 			// The window restarts here, and num++ makes the first frame count as 1.
@@ -949,8 +949,7 @@ namespace VC.NET
 		/// </summary>
 		long exSetToWndRectEx(long lMode)
 		{
-			long ret=0;
-			return ret;
+			return 0;
 		}
 
 		// Display main title by size and bitdepth 4-28-2004

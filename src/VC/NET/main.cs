@@ -93,8 +93,8 @@ public partial class main : System.Windows.Forms.Form
 	{
 		// lScrnOffset packs x in its low 16 bits and y in its high 16 bits. For example,
 		// 0x00200010 draws at x = 16, y = 32.
-		int x = LOWORD(unchecked((uint)lScrnOffset));
-		int y = HIWORD(unchecked((uint)lScrnOffset));
+		int x = LOWORD(lScrnOffset);
+		int y = HIWORD(lScrnOffset);
 		if (lpdib!=IntPtr.Zero) 
 		{
 			e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;

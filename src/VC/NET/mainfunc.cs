@@ -54,7 +54,7 @@ namespace VC.NET
 			// biHeight 0 means no header has been built yet, so there is no image size to clear.
 			if (bi.biHeight != 0)
 			{
-				for (int i = 0; i < (long)bi.biSizeImage; i++)
+				for (int i = 0; i < bi.biSizeImage; i++)
 				{
 					Marshal.WriteByte((IntPtr)(lpdib.ToInt64() + i), 0);
 				}
@@ -80,7 +80,7 @@ namespace VC.NET
 		{
 			// Stride is derived from the header. For example, 1,327,104 / 576 = 2304 bytes per
 			// row.
-			exSetTestBands(lpdib, (short)(bi.biBitCount), (short)bi.biHeight, (long)(bi.biSizeImage / bi.biHeight));	// set image to bands
+			exSetTestBands(lpdib, (short)(bi.biBitCount), (short)bi.biHeight, bi.biSizeImage / bi.biHeight);	// set image to bands
 			exConvertBitmap(bi, lpdib);
 			this.Refresh();							// it's Ok!
 		}
@@ -918,13 +918,13 @@ namespace VC.NET
 							// 165 gives 2.380 * 165 - 242 = 150, and 293 gives 0.113 * 293 + 222 =
 							// 255.
 							if (LUTA[i] < 105)
-								LUTA[i] = (short)((double)(0.334 * LUTA[i]));
+								LUTA[i] = (short)(0.334 * LUTA[i]);
 							else if (LUTA[i] < 165)
-								LUTA[i] = (short)((double)(1.916 * LUTA[i]) - 166);
+								LUTA[i] = (short)(1.916 * LUTA[i] - 166);
 							else if (LUTA[i] < 205)
-								LUTA[i] = (short)((double)(2.380 * LUTA[i]) - 242);
+								LUTA[i] = (short)(2.380 * LUTA[i] - 242);
 							else
-								LUTA[i] = (short)((double)(0.113 * LUTA[i]) + 222);
+								LUTA[i] = (short)(0.113 * LUTA[i] + 222);
 						}
 
 						for (i = 0; i < 256; i++)
@@ -1267,7 +1267,7 @@ namespace VC.NET
 
 			// A low word of 0xFFFF means there is no frame store format, so frame capture and
 			// playback are disabled.
-			if (LOWORD(unchecked((uint)okDevice.SetCaptureParam(CaptureParam.CAPTURE_FRMRGBFORMAT, -1))) != 0xffff)
+			if (LOWORD(okDevice.SetCaptureParam(CaptureParam.CAPTURE_FRMRGBFORMAT, -1)) != 0xffff)
 			{
 				CaptureCapToFrame.Enabled = true;
 				PlaybackDispFromFrame.Enabled = true;
