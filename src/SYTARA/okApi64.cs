@@ -176,7 +176,7 @@ namespace SYTARA
         private static extern bool okCloseBoard(IntPtr iIndex);
 
         [DllImport("okapi64.dll")]
-        private static extern bool okCloseBoardEx(IntPtr hBaord, uint dwSave);
+        private static extern bool okCloseBoardEx(IntPtr hBoard, uint dwSave);
 
         [DllImport("okapi64.dll")]
         private static extern ErrorCode okGetLastError();

@@ -65,9 +65,9 @@ namespace SYTARA
         /// </summary>
         public virtual long GetBufferSize(IntPtr lpLinear, IntPtr dwSize)
         {
-            IntPtr mIntPtr1 = IntPtr.Zero;
-            ulong mULong1 = 0;
-            return GetBufferSize(ref mIntPtr1, ref mULong1);
+            IntPtr hAddr = IntPtr.Zero;
+            ulong dwBufSize = 0;
+            return GetBufferSize(ref hAddr, ref dwBufSize);
         }
         /// <summary>
         /// Only dwSize is passed through by reference; lpLinear is replaced by a local zero
@@ -75,9 +75,9 @@ namespace SYTARA
         /// </summary>
         public virtual long GetBufferSize(IntPtr lpLinear, ref ulong dwSize)
         {
-            IntPtr mIntPtr1 = IntPtr.Zero;
+            IntPtr hAddr = IntPtr.Zero;
 
-            return GetBufferSize(ref mIntPtr1, ref dwSize);
+            return GetBufferSize(ref hAddr, ref dwSize);
         }
 
         public virtual IntPtr GetBufferAddr(long lNoFrame)
@@ -435,8 +435,8 @@ namespace SYTARA
         /// </summary>
         public virtual int GetMemBlock(uint dwEachSize, uint dwBlockNo)
         {
-            uint mUint1 = 0, mUint2 = 0;
-            return GetMemBlock(ref mUint1, ref mUint2);
+            uint dwSize = 0, dwCount = 0;
+            return GetMemBlock(ref dwSize, ref dwCount);
         }
 
         public virtual int LockMemBlock(uint dwBlockNo)

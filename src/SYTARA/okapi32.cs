@@ -64,7 +64,7 @@ namespace SYTARA
         }
 
         [DllImport("okapi32.dll")]
-        private static extern Boolean okCloseBoardEx(IntPtr hBaord, UInt32 dwSave);
+        private static extern Boolean okCloseBoardEx(IntPtr hBoard, UInt32 dwSave);
 
         public override Boolean CloseBoardEx(UInt32 dwSave)
         {
@@ -1028,17 +1028,17 @@ namespace SYTARA
         public override Boolean WriteSerial(byte[] lpBuffer, Int32 lSize, Int64 lTimeOut)
         {
             int Size;
-            System.IntPtr IntPtr;
+            IntPtr bufferDest;
 
             Size = Marshal.SizeOf(typeof(byte)) * lSize;
-            IntPtr = Marshal.AllocHGlobal(Size);
+            bufferDest = Marshal.AllocHGlobal(Size);
             // This throws if lSize exceeds lpBuffer.Length. A negative lSize fails earlier, in the
             // allocation.
-            Marshal.Copy(lpBuffer, 0, IntPtr, lSize);
+            Marshal.Copy(lpBuffer, 0, bufferDest, lSize);
 
-            Boolean Ret = okWriteSerial(hBoard, IntPtr, lSize, System.Convert.ToInt32(lTimeOut));
+            Boolean Ret = okWriteSerial(hBoard, bufferDest, lSize, System.Convert.ToInt32(lTimeOut));
 
-            Marshal.FreeHGlobal(IntPtr);
+            Marshal.FreeHGlobal(bufferDest);
             return Ret;
         }
 
@@ -1051,19 +1051,19 @@ namespace SYTARA
             Int32 ret;
 
             int Size;
-            System.IntPtr IntPtr;
+            IntPtr bufferDest;
 
             Size = Marshal.SizeOf(typeof(byte)) * lSize;
-            IntPtr = Marshal.AllocHGlobal(Size);
+            bufferDest = Marshal.AllocHGlobal(Size);
 
-            ret = okReadSerial(hBoard, IntPtr, lSize, System.Convert.ToInt32(lTimeOut));
+            ret = okReadSerial(hBoard, bufferDest, lSize, System.Convert.ToInt32(lTimeOut));
 
             // A negative count is an error and copies nothing. Otherwise the returned count must
             // not exceed lSize or lpBuffer.Length.
             if (ret > 0)
-                Marshal.Copy(IntPtr, lpBuffer, 0, ret);
+                Marshal.Copy(bufferDest, lpBuffer, 0, ret);
 
-            Marshal.FreeHGlobal(IntPtr);
+            Marshal.FreeHGlobal(bufferDest);
 
             return ret;
         }

@@ -304,18 +304,18 @@ namespace VC.NET
 		/// </summary>
 		long exSetDataToDIB(SYTARA.TARGET src, short start, BITMAPINFOHEADER lpbi, IntPtr lpdib)
 		{
-			BLOCKINFO Temp = new BLOCKINFO();
+			BLOCKINFO dib = new BLOCKINFO();
 
-			Temp.lpBits = lpdib;
-			Temp.iWidth = (short)bi.biWidth;
-			Temp.iHeight = (short)-bi.biHeight;
-			Temp.iBitCount = (short)bi.biBitCount;
+			dib.lpBits = lpdib;
+			dib.iWidth = (short)bi.biWidth;
+			dib.iHeight = (short)-bi.biHeight;
+			dib.iBitCount = (short)bi.biBitCount;
 			// biSizeImage is split across two 16-bit fields. For example, 768 * 576 * 3 =
 			// 1,327,104 = 0x144000 gives lBlockStep 0x4000 and iHiStep 0x14.
-			Temp.lBlockStep = (short)bi.biSizeImage;
-			Temp.iHiStep = (short)HIWORD(bi.biSizeImage);
+			dib.lBlockStep = (short)bi.biSizeImage;
+			dib.iHiStep = (short)HIWORD(bi.biSizeImage);
 
-			return okDevice.ConvertRect(ref Temp, 0, src, start, 1);
+			return okDevice.ConvertRect(ref dib, 0, src, start, 1);
 		}
 
 		/// <summary>
