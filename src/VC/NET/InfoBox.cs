@@ -263,8 +263,8 @@ namespace VC.NET
                 + "(" + lpFreePhysAddr.ToString("X4") + "): " + (g_nCurUsbTotal / 1048576).ToString() + " MB ";
             
             //当前视频大小
-            j = main.HIWORD(okDevice.SetCaptureParam(CaptureParam.CAPTURE_BUFRGBFORMAT, ConstParam.GETCURRPARAM.GetHashCode()));
-            i = okDevice.SetCaptureParam(CaptureParam.CAPTURE_BUFBLOCKSIZE, ConstParam.GETCURRPARAM.GetHashCode());
+            j = main.HIWORD(okDevice.SetCaptureParam(CaptureParam.CAPTURE_BUFRGBFORMAT, (int)ConstParam.GETCURRPARAM));
+            i = okDevice.SetCaptureParam(CaptureParam.CAPTURE_BUFBLOCKSIZE, (int)ConstParam.GETCURRPARAM);
             x = okDevice.GetBufferSize(IntPtr.Zero, IntPtr.Zero);//获取总帧数
             n = okDevice.GetMemBlock(0, 0);
             // Shows frames as (x - n) + n, e.g. x = 10 and n = 2 gives "8+2"; the low word of i

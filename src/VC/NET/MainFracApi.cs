@@ -28,7 +28,7 @@ namespace VC.NET
 			short samplebits = (short)HIWORD(temp);
 
 			// add to adjust ratio 2007-4-20
-			short iRotate = (short)okDevice.SetConvertParam(ConvertParam.CONVERT_UPRIGHT, -1);
+			short iRotate = (short)okDevice.SetConvertParam(ConvertParam.CONVERT_UPRIGHT, (int)ConstParam.GETCURRPARAM);
 			// A positive CONVERT_UPRIGHT means the image is rotated, so width and height swap. For
 			// example, 768x576 becomes 576x768.
 			if(iRotate>0)
@@ -46,9 +46,9 @@ namespace VC.NET
 			// When a single field is sampled, the signal-type low word is 1 and field extension is
 			// on, the display height is doubled. This happens after exSetBitmapHeader, so
 			// biSizeImage keeps the undoubled size.
-			if (okDevice.SetCaptureParam(CaptureParam.CAPTURE_SAMPLEFIELD, -1) == 0
-				&& LOWORD(okDevice.SetVideoParam(VideoParam.VIDEO_SIGNALTYPE, -1)) == 1 
-				&& okDevice.SetConvertParam(ConvertParam.CONVERT_FIELDEXTEND, -1) != 0 )
+			if (okDevice.SetCaptureParam(CaptureParam.CAPTURE_SAMPLEFIELD, (int)ConstParam.GETCURRPARAM) == 0
+				&& LOWORD(okDevice.SetVideoParam(VideoParam.VIDEO_SIGNALTYPE, (int)ConstParam.GETCURRPARAM)) == 1 
+				&& okDevice.SetConvertParam(ConvertParam.CONVERT_FIELDEXTEND, (int)ConstParam.GETCURRPARAM) != 0 )
 			{
 				bi.biHeight *= 2;
 			}
@@ -147,10 +147,10 @@ namespace VC.NET
 
 			samplebits = exGetTargetSize(src, ref width, ref height);
 
-			fieldmode = okDevice.SetCaptureParam(CaptureParam.CAPTURE_SAMPLEFIELD, -1);
+			fieldmode = okDevice.SetCaptureParam(CaptureParam.CAPTURE_SAMPLEFIELD, (int)ConstParam.GETCURRPARAM);
 			if (fieldmode == 0)
 			{
-				fieldmode = okDevice.SetConvertParam(ConvertParam.CONVERT_FIELDEXTEND, -1);
+				fieldmode = okDevice.SetConvertParam(ConvertParam.CONVERT_FIELDEXTEND, (int)ConstParam.GETCURRPARAM);
 			}
 			// Targets whose enum value is 0 or 1 use the screen format queried with GETCURRPARAM,
 			// replacing what exGetTargetSize returned.
@@ -158,7 +158,7 @@ namespace VC.NET
 				samplebits = okDevice.SetCaptureParam(CaptureParam.CAPTURE_SCRRGBFORMAT, (int)ConstParam.GETCURRPARAM);	// 2007-9-10 min form to get locked value
 
 			// add to adjust ratio 2007-4-20
-			short iRotate = (short)okDevice.SetConvertParam(ConvertParam.CONVERT_UPRIGHT, -1);
+			short iRotate = (short)okDevice.SetConvertParam(ConvertParam.CONVERT_UPRIGHT, (int)ConstParam.GETCURRPARAM);
 			if(iRotate>0)
 			{
 				iRotate = width;
@@ -186,16 +186,16 @@ namespace VC.NET
 			// substituted below only for a block that carries no bit count.
 			samplebits = exGetTargetSize(src, ref width, ref height);
 
-			fieldmode = okDevice.SetCaptureParam(CaptureParam.CAPTURE_SAMPLEFIELD, -1);
+			fieldmode = okDevice.SetCaptureParam(CaptureParam.CAPTURE_SAMPLEFIELD, (int)ConstParam.GETCURRPARAM);
 			if (fieldmode == 0)
 			{
-				fieldmode = okDevice.SetConvertParam(ConvertParam.CONVERT_FIELDEXTEND, -1);
+				fieldmode = okDevice.SetConvertParam(ConvertParam.CONVERT_FIELDEXTEND, (int)ConstParam.GETCURRPARAM);
 			}
 			if(HIWORD(samplebits) == 0)
 				samplebits = okDevice.SetCaptureParam(CaptureParam.CAPTURE_SCRRGBFORMAT, (int)ConstParam.GETCURRPARAM);	// 2007-9-10 min form to get locked value
 
 			// add to adjust ratio 2007-4-20
-			short iRotate = (short)okDevice.SetConvertParam(ConvertParam.CONVERT_UPRIGHT, -1);
+			short iRotate = (short)okDevice.SetConvertParam(ConvertParam.CONVERT_UPRIGHT, (int)ConstParam.GETCURRPARAM);
 			if(iRotate>0)
 			{
 				iRotate = width;

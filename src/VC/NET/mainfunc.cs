@@ -257,7 +257,7 @@ namespace VC.NET
 
 			// Clearing the low two bits of MISCCONTROL selects continuous capture. For example,
 			// 0x13 becomes 0x10.
-			long temp = (okDevice.SetCaptureParam(CaptureParam.CAPTURE_MISCCONTROL, -1)) & ~3L;
+			long temp = (okDevice.SetCaptureParam(CaptureParam.CAPTURE_MISCCONTROL, (int)ConstParam.GETCURRPARAM)) & ~3L;
 			okDevice.SetCaptureParam(CaptureParam.CAPTURE_MISCCONTROL, temp); // such operator setting capture continue
 			// A value of 2 makes Process convert and repaint every frame.
 			bDispToScreen = 2;
@@ -390,7 +390,7 @@ namespace VC.NET
 				long start, t1, t2, t3, t4, temp;
 				string word = "";
 
-				temp = okDevice.SetCaptureParam(CaptureParam.CAPTURE_TRIGCAPTURE, -1); // is a triggered capture mode
+				temp = okDevice.SetCaptureParam(CaptureParam.CAPTURE_TRIGCAPTURE, (int)ConstParam.GETCURRPARAM); // is a triggered capture mode
 				// A non-zero low word of TRIGCAPTURE means triggered mode, so the title warns that
 				// the capture waits for a trigger.
 				if (LOWORD(temp) > 0)
@@ -401,7 +401,7 @@ namespace VC.NET
 				{
 					// Without triggered capture, a non-zero high word of the signal type means
 					// video arrives by external trigger.
-					temp = okDevice.SetVideoParam(VideoParam.VIDEO_SIGNALTYPE, -1); // no video signal 
+					temp = okDevice.SetVideoParam(VideoParam.VIDEO_SIGNALTYPE, (int)ConstParam.GETCURRPARAM); // no video signal 
 					if (HIWORD(temp) != 0)
 					{
 						word = " Video by external trigger!   Now waiting for video of next frame ...";
@@ -1177,7 +1177,7 @@ namespace VC.NET
 			string szModel = "";
 			// Keeps only the low two bits of MISCCONTROL. CaptureCapToInDirect clears the same two
 			// bits.
-			intrMISCCONTROL = (okDevice.SetCaptureParam(CaptureParam.CAPTURE_MISCCONTROL, -1)) & 3;
+			intrMISCCONTROL = (okDevice.SetCaptureParam(CaptureParam.CAPTURE_MISCCONTROL, (int)ConstParam.GETCURRPARAM)) & 3;
 
 			// init menu setting for screen status 4-28-2004
 			exGetBitmapHeader(TARGET.BUFFER, ref bi);
@@ -1197,7 +1197,7 @@ namespace VC.NET
 			}
 
 			// The low word is the screen format code. Both 16-bit forms trigger the warning.
-			code = (okDevice.SetCaptureParam(CaptureParam.CAPTURE_SCRRGBFORMAT, -1));	// use bits5,0
+			code = (okDevice.SetCaptureParam(CaptureParam.CAPTURE_SCRRGBFORMAT, (int)ConstParam.GETCURRPARAM));	// use bits5,0
 			switch ((SYTARA.PixelFormat)LOWORD(code))
 			{
 				case SYTARA.PixelFormat.FORM_RGB565:
@@ -1224,7 +1224,7 @@ namespace VC.NET
 			OKModel.Text = szModel;
 
 			// VIDEO_FRAMELINES of -1 means no output side, so the whole Playback menu is disabled.
-			if (okDevice.SetVideoParam(VideoParam.VIDEO_FRAMELINES, -1) != -1)
+			if (okDevice.SetVideoParam(VideoParam.VIDEO_FRAMELINES, (int)ConstParam.GETCURRPARAM) != -1)
 			{
 				Playback.Enabled = true;
 				if (okDevice.FillOutLUT(IntPtr.Zero, 0, 0) <= 0 || code == (int)SYTARA.TypeCode.OK_M30)
@@ -1267,7 +1267,7 @@ namespace VC.NET
 
 			// A low word of 0xFFFF means there is no frame store format, so frame capture and
 			// playback are disabled.
-			if (LOWORD(okDevice.SetCaptureParam(CaptureParam.CAPTURE_FRMRGBFORMAT, -1)) != 0xffff)
+			if (LOWORD(okDevice.SetCaptureParam(CaptureParam.CAPTURE_FRMRGBFORMAT, (int)ConstParam.GETCURRPARAM)) != 0xffff)
 			{
 				CaptureCapToFrame.Enabled = true;
 				PlaybackDispFromFrame.Enabled = true;
@@ -1366,7 +1366,7 @@ namespace VC.NET
 				CaptureInterToInDirect.Enabled = true;
 			}
 
-			code = okDevice.SetCaptureParam(CaptureParam.CAPTURE_MISCCONTROL, -1);
+			code = okDevice.SetCaptureParam(CaptureParam.CAPTURE_MISCCONTROL, (int)ConstParam.GETCURRPARAM);
 			// Either of the two MISCCONTROL bits checks HelpDisableActive.
 			if (((code & 0x00800000) != 0) || ((code & 0x00000080) != 0))
 			{
@@ -1377,7 +1377,7 @@ namespace VC.NET
 				HelpDisableActive.Checked = false;
 			}
 
-			code = okDevice.SetConvertParam(ConvertParam.CONVERT_NOSYNCSCREEN, -1);
+			code = okDevice.SetConvertParam(ConvertParam.CONVERT_NOSYNCSCREEN, (int)ConstParam.GETCURRPARAM);
 			if (code != 0)
 			{
 				HelpDisableSyncVert.Checked = true;
